@@ -160,9 +160,9 @@ namespace LayerBuilder
 			{
 				switch (this.SourceType)
 				{
-					case Layer.SOURCE_TYPE_MSSQLCE: this.DBLocalizedNamespaceSuffix = ".MSSQLCE"; this.DBLocalizedNamespacePrefix = "MSSQLCE."; this.DBLocalizedNamespacePath = "\\MSSQLCE"; break;
-					case Layer.SOURCE_TYPE_MSSQLSRV: this.DBLocalizedNamespaceSuffix = ".MSSQLSRV"; this.DBLocalizedNamespacePrefix = "MSSQLSRV."; this.DBLocalizedNamespacePath = "\\MSSQLSRV"; break;
-					case Layer.SOURCE_TYPE_OLEDB: this.DBLocalizedNamespaceSuffix = ".OLEDB"; this.DBLocalizedNamespacePrefix = "OLEDB."; this.DBLocalizedNamespacePath = "\\OLEDB"; break;
+					case Layer.SOURCE_TYPE_MSSQLCE: this.DBLocalizedNamespaceSuffix = ".MSSQLCE"; this.DBLocalizedNamespacePrefix = "MSSQLCE."; this.DBLocalizedNamespacePath = Path.DirectorySeparatorChar + "MSSQLCE"; break;
+					case Layer.SOURCE_TYPE_MSSQLSRV: this.DBLocalizedNamespaceSuffix = ".MSSQLSRV"; this.DBLocalizedNamespacePrefix = "MSSQLSRV."; this.DBLocalizedNamespacePath = Path.DirectorySeparatorChar + "MSSQLSRV"; break;
+					case Layer.SOURCE_TYPE_OLEDB: this.DBLocalizedNamespaceSuffix = ".OLEDB"; this.DBLocalizedNamespacePrefix = "OLEDB."; this.DBLocalizedNamespacePath = Path.DirectorySeparatorChar + "OLEDB"; break;
 					// An unrecognised SourceType leaves suffix, prefix and path at their current
 					// values, which start out empty.
 					default: break;
@@ -564,9 +564,9 @@ namespace LayerBuilder
 		{
 			// The entity file goes to OutputFolder[\<source>]\BE\<ClassName>.cs and replaces any
 			// existing file.
-			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + "\\BE";
+			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + Path.DirectorySeparatorChar + "BE";
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
-			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + "\\" + this.ClassName + ".cs", false);
+			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + this.ClassName + ".cs", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Collections;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Collections.Generic;");
@@ -632,10 +632,10 @@ namespace LayerBuilder
 			// Two DAL files are written. <ClassName>_Base_DAL.cs is replaced on every run. The
 			// custom-code class goes to a "_temp_"-prefixed file, so <ClassName>_DAL.cs itself is
 			// never written here.
-			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + "\\DAL";
+			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + Path.DirectorySeparatorChar + "DAL";
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
-			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + "\\" + this.ClassName + "_Base_DAL.cs", false);
-			StreamWriter objStreamWriter2 = new StreamWriter(sOutputFolder + "\\_temp_" + this.ClassName + "_DAL.cs", false);
+			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + this.ClassName + "_Base_DAL.cs", false);
+			StreamWriter objStreamWriter2 = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "_temp_" + this.ClassName + "_DAL.cs", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Collections.Generic;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Text;");
@@ -954,10 +954,10 @@ namespace LayerBuilder
 		{
 			// As with the DAL, <ClassName>_Base_SVC.cs is replaced on every run and the
 			// custom-code class goes to a "_temp_"-prefixed file.
-			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + "\\BLL";
+			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + Path.DirectorySeparatorChar + "BLL";
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
-			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + "\\" + this.ClassName + "_Base_SVC.cs", false);
-			StreamWriter objStreamWriter2 = new StreamWriter(sOutputFolder + "\\_temp_" + this.ClassName + "_SVC.cs", false);
+			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + this.ClassName + "_Base_SVC.cs", false);
+			StreamWriter objStreamWriter2 = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "_temp_" + this.ClassName + "_SVC.cs", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Collections.Generic;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Text;");
@@ -1120,7 +1120,7 @@ namespace LayerBuilder
 			// Namespace[.<source>]. Generated DAL code names it "[<source>.]Connection".
 			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath;
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
-			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + "\\Connection.cs", false);
+			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "Connection.cs", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Collections.Generic;");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "using System.Text;");
@@ -1158,11 +1158,11 @@ namespace LayerBuilder
 		private void GenerateSQLScript()
 		{
 			StreamWriter objStreamWriter = null;
-			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + "\\SQL Script";
+			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + Path.DirectorySeparatorChar + "SQL Script";
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
 			// Example: Namespace "Shop" and table Customer give "SQLScript Shop CUSTOMER.sql",
 			// which replaces any existing file.
-			objStreamWriter = new StreamWriter(sOutputFolder + "\\SQLScript " + this.Namespace + " " + this.Table.ToUpper() + ".sql", false);
+			objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "SQLScript " + this.Namespace + " " + this.Table.ToUpper() + ".sql", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "-- " + this.Table.ToUpper() + " INSERT");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "CREATE PROCEDURE dbo.PRC_" + this.Table.ToUpper() + "_INSERT");
 			// With an identity key, the key parameters plus the insert parameters cover every
