@@ -1165,9 +1165,9 @@ namespace LayerBuilder
 			objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "SQLScript " + this.Namespace + " " + this.Table.ToUpper() + ".sql", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "-- " + this.Table.ToUpper() + " INSERT");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "CREATE PROCEDURE dbo.PRC_" + this.Table.ToUpper() + "_INSERT");
-			// With an identity key, the key parameters plus the insert parameters cover every
-			// column. That matches the full set ItemParameter sends by name.
-			objStreamWriter.WriteLine(this.IdentLevels[1] + "(" + this.sColumnsKeySPSQLParameterVariables + ", " + this.sColumnsSPSQLInsertVariables + ")");
+			// The key parameters plus the non-key parameters declare every column once, identity
+			// or not. That matches the full set ItemParameter sends by name.
+			objStreamWriter.WriteLine(this.IdentLevels[1] + "(" + this.sColumnsKeySPSQLParameterVariables + ", " + this.sColumnsSPSQLSet + ")");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "AS");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "BEGIN");
 			objStreamWriter.WriteLine(this.IdentLevels[1] + "SET NOCOUNT ON");

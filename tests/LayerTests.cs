@@ -163,6 +163,15 @@ namespace LayerBuilder.Tests
 		}
 
 		[Fact]
+		public void InsertProcedureDeclaresEachColumnOnceForAKeyThatIsNoIdentity()
+		{
+			string sScript = LayerTests.Read(this.Generate(Layer.SOURCE_TYPE_MSSQLSRV, LayerTests.PRODUCT, "Product"), "SQL Script", "SQLScript Shop PRODUCT.sql").Replace("\r", string.Empty);
+			string sDeclarations = Regex.Match(sScript, "PRC_PRODUCT_INSERT\n\t\\((.*)\\)\n").Groups[1].Value;
+			Assert.Equal(new[] { "@CODE nchar(10)", "@SHOP int", "@NAME nvarchar(40)" }, sDeclarations.Split(", "));
+			Assert.DoesNotContain("@@IDENTITY", sScript);
+		}
+
+		[Fact]
 		public void PrimaryKeyIndexGivesNoSelectMethod()
 		{
 			string sOutput = this.Generate(Layer.SOURCE_TYPE_MSSQLSRV, LayerTests.CUSTOMER, "Customer");
