@@ -51,7 +51,6 @@ namespace LayerBuilder
 		private string sColumnsSQLVariables = string.Empty;
 		private string sColumnsSQLInsert = string.Empty;
 		private string sColumnsSQLInsertVariables = string.Empty;
-		private string sColumnsSPSQLInsertVariables = string.Empty;
 		private string sColumnsSQLSet = string.Empty;
 		private string sColumnsSPSQLSet = string.Empty;
 
@@ -499,9 +498,6 @@ namespace LayerBuilder
 
 					if (this.sColumnsSQLInsertVariables.Length > 0) this.sColumnsSQLInsertVariables += ", ";
 					this.sColumnsSQLInsertVariables += "@" + sColumnName.ToUpper();
-
-					if (this.sColumnsSPSQLInsertVariables.Length > 0) this.sColumnsSPSQLInsertVariables += ", ";
-					this.sColumnsSPSQLInsertVariables += "@" + sColumnName.ToUpper() + " " + sDataType + sDataTypeLenght;
 				}
 
 				// Indexes []
