@@ -152,7 +152,8 @@ namespace LayerBuilder
 			if (this.ClassName == null) throw new Exception("ClassName is NULL!");
 			if (this.OutputFolder == null) throw new Exception("OutputFolder is NULL!");
 			// Example with Namespace "Shop" and MSSQLSRV: entity classes go to namespace
-			// "Shop.MSSQLSRV.BE" under OutputFolder\MSSQLSRV\BE. Generated code refers to them as
+			// "Shop.MSSQLSRV.BE" under OutputFolder/MSSQLSRV/BE (joined with
+			// Path.DirectorySeparatorChar). Generated code refers to them as
 			// "MSSQLSRV.BE.X", and C# name lookup resolves that from inside Shop.MSSQLSRV.DAL
 			// through the enclosing Shop namespace.
 			if (this.UseDBLocalizedNamespace)
@@ -558,8 +559,8 @@ namespace LayerBuilder
 		/// </summary>
 		private void GenerateBE()
 		{
-			// The entity file goes to OutputFolder[\<source>]\BE\<ClassName>.cs and replaces any
-			// existing file.
+			// The entity file goes to OutputFolder[/<source>]/BE/<ClassName>.cs, the parts joined with
+			// Path.DirectorySeparatorChar, and replaces any existing file.
 			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + Path.DirectorySeparatorChar + "BE";
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
 			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + this.ClassName + ".cs", false);
@@ -1112,7 +1113,8 @@ namespace LayerBuilder
 		/// </summary>
 		private void GenerateConnection()
 		{
-			// Connection.cs sits at the root of OutputFolder[\<source>] in namespace
+			// Connection.cs sits at the root of OutputFolder[/<source>] (joined with
+			// Path.DirectorySeparatorChar) in namespace
 			// Namespace[.<source>]. Generated DAL code names it "[<source>.]Connection".
 			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath;
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
@@ -1162,8 +1164,9 @@ namespace LayerBuilder
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "-- " + this.Table.ToUpper() + " INSERT");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "CREATE PROCEDURE dbo.PRC_" + this.Table.ToUpper() + "_INSERT");
 			// The key parameters plus the non-key parameters declare every column once, identity
-			// or not. That matches the full set ItemParameter sends by name.
-			objStreamWriter.WriteLine(this.IdentLevels[1] + "(" + this.sColumnsKeySPSQLParameterVariables + ", " + this.sColumnsSPSQLSet + ")");
+			// or not. That matches the full set ItemParameter sends by name. The ", " goes in only when
+			// some column is outside the key.
+			objStreamWriter.WriteLine(this.IdentLevels[1] + "(" + this.sColumnsKeySPSQLParameterVariables + (this.sColumnsSPSQLSet.Length > 0 ? ", " + this.sColumnsSPSQLSet : "") + ")");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "AS");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "BEGIN");
 			objStreamWriter.WriteLine(this.IdentLevels[1] + "SET NOCOUNT ON");

@@ -169,6 +169,9 @@ namespace LayerBuilder.Tests
 			string sDeclarations = Regex.Match(sScript, "PRC_PRODUCT_INSERT\n\t\\((.*)\\)\n").Groups[1].Value;
 			Assert.Equal(new[] { "@CODE nchar(10)", "@SHOP int", "@NAME nvarchar(40)" }, sDeclarations.Split(", "));
 			Assert.DoesNotContain("@@IDENTITY", sScript);
+			// A link table has every column in the key and so no non-key parameter to join on.
+			string sLinkScript = LayerTests.Read(this.Generate(Layer.SOURCE_TYPE_MSSQLSRV, "CREATE TABLE BookAuthor (Isbn nchar(13) NOT NULL, AuthorId int NOT NULL, PRIMARY KEY (Isbn, AuthorId));", "BookAuthor"), "SQL Script", "SQLScript Shop BOOKAUTHOR.sql").Replace("\r", string.Empty);
+			Assert.Contains("PRC_BOOKAUTHOR_INSERT\n\t(@ISBN nchar(13), @AUTHORID int)\n", sLinkScript);
 		}
 
 		[Fact]
