@@ -353,8 +353,11 @@ namespace LayerBuilder
 						if (bIsNullable) sColumnType += "?";
 						break;
 					case "smallint":
-					case "tinyint":
 						sColumnType = "short";
+						if (bIsNullable) sColumnType += "?";
+						break;
+					case "tinyint":
+						sColumnType = "byte";
 						if (bIsNullable) sColumnType += "?";
 						break;
 					case "int":
@@ -363,11 +366,11 @@ namespace LayerBuilder
 						if (bIsNullable) sColumnType += "?";
 						break;
 					case "float":
-						sColumnType = "float";
+						sColumnType = "double";
 						if (bIsNullable) sColumnType += "?";
 						break;
 					case "real":
-						sColumnType = "double";
+						sColumnType = "float";
 						if (bIsNullable) sColumnType += "?";
 						break;
 					case "money":
@@ -699,8 +702,9 @@ namespace LayerBuilder
 					break;
 				case Layer.SOURCE_TYPE_MSSQLSRV:
 					// The procedure name must match the one created by GenerateSQLScript, e.g.
-					// dbo.PRC_CUSTOMER_INSERT for table Customer.
-					objStreamWriter.WriteLine(this.IdentLevels[3] + "return SqlSrv.SqlHelper.ExecuteNonQuery(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_" + this.Table.ToUpper() + "_INSERT\", o" + this.ClassName + ".ItemParameter());");
+					// dbo.PRC_CUSTOMER_INSERT for table Customer. With an identity key the procedure
+					// selects the new identity, which is returned to the caller.
+					objStreamWriter.WriteLine(this.IdentLevels[3] + "return " + (this.HasIdentityColumn ? "Convert.ToInt32(SqlSrv.SqlHelper.ExecuteScalar(" : "SqlSrv.SqlHelper.ExecuteNonQuery(") + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_" + this.Table.ToUpper() + "_INSERT\", o" + this.ClassName + ".ItemParameter())" + (this.HasIdentityColumn ? ")" : "") + ";");
 					break;
 				case Layer.SOURCE_TYPE_OLEDB:
 					break;

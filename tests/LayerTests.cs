@@ -95,6 +95,15 @@ namespace LayerBuilder.Tests
 		}
 
 		[Fact]
+		public void LoadUnboxesEachNumericColumnAsTheTypeThatTheProviderReturns()
+		{
+			string sDataAccess = LayerTests.Read(this.Generate(Layer.SOURCE_TYPE_MSSQLSRV, "CREATE TABLE Reading (ID int IDENTITY(1,1) PRIMARY KEY, Level tinyint NOT NULL, Value float NOT NULL, Ratio real);", "Reading"), "DAL", "Reading_Base_DAL.cs");
+			Assert.Contains("oReturn.LEVEL = (byte)oRow[\"LEVEL\"];", sDataAccess);
+			Assert.Contains("oReturn.VALUE = (double)oRow[\"VALUE\"];", sDataAccess);
+			Assert.Contains("oReturn.RATIO = (oRow[\"RATIO\"] == DBNull.Value ? (null) : ((float?)oRow[\"RATIO\"]));", sDataAccess);
+		}
+
+		[Fact]
 		public void CompactWritesTheClassesWithInlineSqlAndNoScript()
 		{
 			string sOutput = this.Generate(Layer.SOURCE_TYPE_MSSQLCE, LayerTests.CUSTOMER, "Customer");
@@ -145,7 +154,9 @@ namespace LayerBuilder.Tests
 			string sCompact = LayerTests.Read(this.Generate(Layer.SOURCE_TYPE_MSSQLCE, LayerTests.CUSTOMER, "Customer"), "DAL", "Customer_Base_DAL.cs");
 			Assert.Contains("\"INSERT INTO CUSTOMER (FIRSTNAME, LASTNAME, CREDIT, BIRTHDATE, ACTIVE) VALUES (@FIRSTNAME, @LASTNAME, @CREDIT, @BIRTHDATE, @ACTIVE)\"", sCompact);
 			Assert.Contains("CommandType.Text, \"SELECT @@IDENTITY\")", sCompact);
-			string sScript = LayerTests.Read(this.Generate(Layer.SOURCE_TYPE_MSSQLSRV, LayerTests.CUSTOMER, "Customer"), "SQL Script", "SQLScript Shop CUSTOMER.sql").Replace("\r", string.Empty);
+			string sOutput = this.Generate(Layer.SOURCE_TYPE_MSSQLSRV, LayerTests.CUSTOMER, "Customer");
+			Assert.Contains("return Convert.ToInt32(SqlSrv.SqlHelper.ExecuteScalar(Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_CUSTOMER_INSERT\", oCustomer.ItemParameter()));", LayerTests.Read(sOutput, "DAL", "Customer_Base_DAL.cs"));
+			string sScript = LayerTests.Read(sOutput, "SQL Script", "SQLScript Shop CUSTOMER.sql").Replace("\r", string.Empty);
 			Assert.Contains("PRC_CUSTOMER_INSERT\n\t(@ID int, @FIRSTNAME nvarchar(50), @LASTNAME nvarchar(50), @CREDIT numeric(18, 2), @BIRTHDATE datetime, @ACTIVE bit)", sScript);
 			Assert.Contains("INSERT INTO CUSTOMER (FIRSTNAME, LASTNAME, CREDIT, BIRTHDATE, ACTIVE)\n\t\tVALUES (@FIRSTNAME, @LASTNAME, @CREDIT, @BIRTHDATE, @ACTIVE)\n\t\n\tSELECT @@IDENTITY", sScript);
 		}
