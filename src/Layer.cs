@@ -407,7 +407,7 @@ namespace LayerBuilder
 						// An unmapped type is written verbatim between bars, e.g.
 						// "|uniqueidentifier|". The entity field, property and Load cast then
 						// carry that text as their type.
-						sColumnType = "|" + (String)objDataRowColumns["DATA_TYPE"] + "|";
+						sColumnType = "|" + sDataType + "|";
 						break;
 				}
 				// Column "CustomerId" becomes field "_customerid" and property "CUSTOMERID". SQL
@@ -746,18 +746,18 @@ namespace LayerBuilder
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// <summary>");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// Search entity by index " + sIndexName);
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// </summary>");
-				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static List<" + this.DBLocalizedNamespacePrefix + "BE." + this.ClassName + "> Select_" + sIndexName + "(" + (string)this.ColumnsIndexesParameterCollection[sIndexName] + ")");
+				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static List<" + this.DBLocalizedNamespacePrefix + "BE." + this.ClassName + "> Select_" + sIndexName + "(" + this.ColumnsIndexesParameterCollection[sIndexName] + ")");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "{");
 				switch (this.SourceType)
 				{
 					case Layer.SOURCE_TYPE_MSSQLCE:
-						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlCE.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.Text, \"SELECT " + this.sColumnsSQL + " FROM " + this.Table.ToUpper() + " WHERE " + (string)this.ColumnsIndexesSQLParameterVariablesCollection[sIndexName] + "\", new System.Data.SqlServerCe.SqlCeParameter[]{ " + (string)this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
+						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlCE.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.Text, \"SELECT " + this.sColumnsSQL + " FROM " + this.Table.ToUpper() + " WHERE " + this.ColumnsIndexesSQLParameterVariablesCollection[sIndexName] + "\", new System.Data.SqlServerCe.SqlCeParameter[]{ " + this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
 						break;
 					case Layer.SOURCE_TYPE_MSSQLSRV:
 						// The procedure name is the table and the index name, both upper-cased,
 						// e.g. dbo.PRC_CUSTOMER_FILL_IX_NAME. It must match the FILL_ procedure in
 						// the script.
-						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlSrv.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_" + this.Table.ToUpper() + "_FILL_" + sIndexName.ToUpper() + "\",  new System.Data.SqlClient.SqlParameter[]{ " + (string)this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
+						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlSrv.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_" + this.Table.ToUpper() + "_FILL_" + sIndexName.ToUpper() + "\",  new System.Data.SqlClient.SqlParameter[]{ " + this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
 						break;
 					case Layer.SOURCE_TYPE_OLEDB:
 						break;
@@ -822,15 +822,15 @@ namespace LayerBuilder
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// <summary>");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// Search entity by index " + sIndexName);
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// </summary>");
-				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static DataTable Fill_" + sIndexName + "(" + (string)this.ColumnsIndexesParameterCollection[sIndexName] + ")");
+				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static DataTable Fill_" + sIndexName + "(" + this.ColumnsIndexesParameterCollection[sIndexName] + ")");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "{");
 				switch (this.SourceType)
 				{
 					case Layer.SOURCE_TYPE_MSSQLCE:
-						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlCE.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.Text, \"SELECT " + this.sColumnsSQL + " FROM " + this.Table.ToUpper() + " WHERE " + (string)this.ColumnsIndexesSQLParameterVariablesCollection[sIndexName] + "\", new System.Data.SqlServerCe.SqlCeParameter[]{" + (string)this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
+						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlCE.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.Text, \"SELECT " + this.sColumnsSQL + " FROM " + this.Table.ToUpper() + " WHERE " + this.ColumnsIndexesSQLParameterVariablesCollection[sIndexName] + "\", new System.Data.SqlServerCe.SqlCeParameter[]{" + this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
 						break;
 					case Layer.SOURCE_TYPE_MSSQLSRV:
-						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlSrv.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_" + this.Table.ToUpper() + "_FILL_" + sIndexName.ToUpper() + "\", new System.Data.SqlClient.SqlParameter[]{" + (string)this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
+						objStreamWriter.WriteLine(this.IdentLevels[3] + "DataSet ds" + this.ClassName + " = SqlSrv.SqlHelper.ExecuteDataset(" + this.DBLocalizedNamespacePrefix + "Connection.ConnectionString, CommandType.StoredProcedure, \"dbo.PRC_" + this.Table.ToUpper() + "_FILL_" + sIndexName.ToUpper() + "\", new System.Data.SqlClient.SqlParameter[]{" + this.ColumnsSQLParameterValuesCollection[sIndexName] + " });");
 						break;
 					case Layer.SOURCE_TYPE_OLEDB:
 						break;
@@ -1012,9 +1012,9 @@ namespace LayerBuilder
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// Search entity by index " + sIndexName);
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// </summary>");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "[DataObjectMethod(DataObjectMethodType.Select, false)]");
-				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static List<" + this.DBLocalizedNamespacePrefix + "BE." + this.ClassName + "> Select_" + sIndexName + "(" + (string)this.ColumnsIndexesParameterCollection[sIndexName] + ")");
+				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static List<" + this.DBLocalizedNamespacePrefix + "BE." + this.ClassName + "> Select_" + sIndexName + "(" + this.ColumnsIndexesParameterCollection[sIndexName] + ")");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "{");
-				objStreamWriter.WriteLine(this.IdentLevels[3] + "return " + this.DBLocalizedNamespacePrefix + "DAL." + this.ClassName + "_DAL.Select_" + sIndexName + "(" + (string)this.ColumnsIndexesParameterPassthrowCollection[sIndexName] + ");");
+				objStreamWriter.WriteLine(this.IdentLevels[3] + "return " + this.DBLocalizedNamespacePrefix + "DAL." + this.ClassName + "_DAL.Select_" + sIndexName + "(" + this.ColumnsIndexesParameterPassthrowCollection[sIndexName] + ");");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "}");
 				objStreamWriter.WriteLine(this.IdentLevels[0] + string.Empty);
 			}
@@ -1041,9 +1041,9 @@ namespace LayerBuilder
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// Search entity by index " + sIndexName);
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "/// </summary>");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "[DataObjectMethod(DataObjectMethodType.Fill, false)]");
-				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static DataTable Fill_" + sIndexName + "(" + (string)this.ColumnsIndexesParameterCollection[sIndexName] + ")");
+				objStreamWriter.WriteLine(this.IdentLevels[2] + "public static DataTable Fill_" + sIndexName + "(" + this.ColumnsIndexesParameterCollection[sIndexName] + ")");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "{");
-				objStreamWriter.WriteLine(this.IdentLevels[3] + "return " + this.DBLocalizedNamespacePrefix + "DAL." + this.ClassName + "_DAL.Fill_" + sIndexName + "(" + (string)this.ColumnsIndexesParameterPassthrowCollection[sIndexName] + ");");
+				objStreamWriter.WriteLine(this.IdentLevels[3] + "return " + this.DBLocalizedNamespacePrefix + "DAL." + this.ClassName + "_DAL.Fill_" + sIndexName + "(" + this.ColumnsIndexesParameterPassthrowCollection[sIndexName] + ");");
 				objStreamWriter.WriteLine(this.IdentLevels[2] + "}");
 				objStreamWriter.WriteLine(this.IdentLevels[0] + string.Empty);
 			}
@@ -1237,12 +1237,12 @@ namespace LayerBuilder
 			{
 				objStreamWriter.WriteLine(this.IdentLevels[0] + "-- " + this.Table.ToUpper() + " FILL " + sIndexName.ToUpper());
 				objStreamWriter.WriteLine(this.IdentLevels[0] + "CREATE PROCEDURE dbo.PRC_" + this.Table.ToUpper() + "_FILL_" + sIndexName.ToUpper());
-				objStreamWriter.WriteLine(this.IdentLevels[1] + "(" + (string)this.ColumnsIndexesSPSQLParameterVariablesCollection[sIndexName] + ")");
+				objStreamWriter.WriteLine(this.IdentLevels[1] + "(" + this.ColumnsIndexesSPSQLParameterVariablesCollection[sIndexName] + ")");
 				objStreamWriter.WriteLine(this.IdentLevels[0] + "AS");
 				objStreamWriter.WriteLine(this.IdentLevels[0] + "BEGIN");
 				objStreamWriter.WriteLine(this.IdentLevels[1] + "SET NOCOUNT ON");
 				objStreamWriter.WriteLine(this.IdentLevels[0] + string.Empty);
-				objStreamWriter.WriteLine(this.IdentLevels[1] + "SELECT " + this.sColumnsSQL + " FROM " + this.Table.ToUpper() + " WHERE " + (string)this.ColumnsIndexesSQLParameterVariablesCollection[sIndexName]);
+				objStreamWriter.WriteLine(this.IdentLevels[1] + "SELECT " + this.sColumnsSQL + " FROM " + this.Table.ToUpper() + " WHERE " + this.ColumnsIndexesSQLParameterVariablesCollection[sIndexName]);
 				objStreamWriter.WriteLine(this.IdentLevels[1] + string.Empty);
 				objStreamWriter.WriteLine(this.IdentLevels[1] + "SET NOCOUNT OFF");
 				objStreamWriter.WriteLine(this.IdentLevels[0] + "END");
