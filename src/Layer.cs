@@ -212,7 +212,7 @@ namespace LayerBuilder
 						" JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE KU ON " +
 						" KU.CONSTRAINT_NAME = TC.CONSTRAINT_NAME" +
 						"   AND KU.TABLE_NAME = TC.TABLE_NAME WHERE TC.TABLE_NAME = @TABLE_NAME AND TC.CONSTRAINT_TYPE = 'PRIMARY KEY' ORDER BY KU.ORDINAL_POSITION",
-						new SqlCeParameter[1]
+						new SqlCeParameter[]
 						{
 							new SqlCeParameter("@TABLE_NAME", this.Table)
 						});
@@ -241,7 +241,7 @@ namespace LayerBuilder
 				case Layer.SOURCE_TYPE_MSSQLCE:
 					objDataSetIndex = Microsoft.ApplicationBlocks.Data.CE.SqlHelper.ExecuteDataset(this.ConnectionString, CommandType.Text,
 						"SELECT INDEX_NAME, PRIMARY_KEY, COLUMN_NAME FROM INFORMATION_SCHEMA.INDEXES WHERE TABLE_NAME = @TABLE_NAME",
-							new SqlCeParameter[1]
+							new SqlCeParameter[]
 							{
 								new SqlCeParameter("@TABLE_NAME", this.Table)
 							}
@@ -291,7 +291,7 @@ namespace LayerBuilder
 				case Layer.SOURCE_TYPE_MSSQLCE:
 					objDataSet = Microsoft.ApplicationBlocks.Data.CE.SqlHelper.ExecuteDataset(this.ConnectionString, CommandType.Text,
 						"SELECT COLUMN_NAME, IS_NULLABLE, DATA_TYPE, AUTOINC_INCREMENT, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @TABLE_NAME ORDER BY ORDINAL_POSITION",
-						new SqlCeParameter[1]
+						new SqlCeParameter[]
 						{
 							new SqlCeParameter("@TABLE_NAME", this.Table)
 						}
@@ -331,7 +331,7 @@ namespace LayerBuilder
 				bool bIsNullable = ((string)objDataRowColumns["IS_NULLABLE"] == "YES");
 				bool bIsPrimaryKey = this.PrimaryKeyColumnsCollection.Contains(sColumnName.ToLower());
 				// A non-null increment marks an identity column.
-				bool bColumnIsIdentity = !(objDataRowColumns["AUTOINC_INCREMENT"] == DBNull.Value);
+				bool bColumnIsIdentity = (objDataRowColumns["AUTOINC_INCREMENT"] != DBNull.Value);
 				// Only an identity column that is also part of the primary key sets this flag. It
 				// switches on the extra identity read in the Compact Insert and the SELECT
 				// @@IDENTITY in the INSERT procedure.
@@ -1159,12 +1159,11 @@ namespace LayerBuilder
 		/// </summary>
 		private void GenerateSQLScript()
 		{
-			StreamWriter objStreamWriter = null;
 			string sOutputFolder = this.OutputFolder + this.DBLocalizedNamespacePath + Path.DirectorySeparatorChar + "SQL Script";
 			if (!Directory.Exists(sOutputFolder)) Directory.CreateDirectory(sOutputFolder);
 			// Example: Namespace "Shop" and table Customer give "SQLScript Shop CUSTOMER.sql",
 			// which replaces any existing file.
-			objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "SQLScript " + this.Namespace + " " + this.Table.ToUpper() + ".sql", false);
+			StreamWriter objStreamWriter = new StreamWriter(sOutputFolder + Path.DirectorySeparatorChar + "SQLScript " + this.Namespace + " " + this.Table.ToUpper() + ".sql", false);
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "-- " + this.Table.ToUpper() + " INSERT");
 			objStreamWriter.WriteLine(this.IdentLevels[0] + "CREATE PROCEDURE dbo.PRC_" + this.Table.ToUpper() + "_INSERT");
 			// The key parameters plus the non-key parameters declare every column once, identity
